@@ -41,20 +41,22 @@ public static class Program
         {
             module.LogosSplusInitialize();
             foreach ( var field in module.GetType().GetFields( Fields ) )
-                if ( field.GetValue( module ) is StringOutput text )
-                    text.Changed += value => report( $"{name} {field.Name} = {value}" );
-                else if ( field.GetValue( module ) is OutputSig signal )
-                    signal.Changed += value => report( $"{name} {field.Name} = {value}" );
+                switch ( field.GetValue( module ) )
+                {
+                    case StringOutput text: text.Changed += value => report( $"{name} {field.Name} = {value}" ); break;
+                    case OutputSig signal: signal.Changed += value => report( $"{name} {field.Name} = {value}" ); break;
+                }
         }
         Signal<StringParameter>( bridge, "IP_ADDRESS" ).UpdateValue( address );
         Signal<StringParameter>( devices[ 0 ], "DEVICEID" ).UpdateValue( sensorId );
         Signal<StringParameter>( devices[ 1 ], "DEVICEID" ).UpdateValue( shadeId );
         var requests = Signal<StringInput>( bridge, "DEVICE_RESPONSE" );
+        var replies = Signal<StringOutput>( bridge, "BRIDGE_RESPONSE" );
         foreach ( var device in devices )
         {
-            var replies = Signal<StringInput>( device, "BRIDGE_RESPONSE" );
+            var deviceReplies = Signal<StringInput>( device, "BRIDGE_RESPONSE" );
             Signal<StringOutput>( device, "DEVICE_RESPONSE" ).Changed += value => requests.UpdateValue( value );
-            Signal<StringOutput>( bridge, "BRIDGE_RESPONSE" ).Changed += value => replies.UpdateValue( value );
+            replies.Changed += value => deviceReplies.UpdateValue( value );
         }
         foreach ( var module in modules.Values )
             module.InitializationComplete();
