@@ -120,10 +120,10 @@ namespace UserModule_ZALBERIO
             VDATA  .UpdateValue ( ""  ) ; 
             __context__.SourceCodeLine = 144;
             I = (ushort) ( 0 ) ; 
-            // Waits while G_SOCKETSTATUS is negative, checking every 20 ms up to 10 times (about
-            // 200 ms at most). It then sends anyway.
+            // Waits while G_SOCKETSTATUS is not 2 (connected), checking every 20 ms up to 10
+            // times (about 200 ms at most). It then sends anyway.
             __context__.SourceCodeLine = 147;
-            while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.TestForTrue(Functions.BoolToInt( G_SOCKETSTATUS < 0 )) && Functions.TestForTrue(Functions.BoolToInt( I < 10 )))) ))  ) 
+            while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.TestForTrue(Functions.BoolToInt( G_SOCKETSTATUS != 2 )) && Functions.TestForTrue(Functions.BoolToInt( I < 10 )))) ))  ) 
                 { 
                 __context__.SourceCodeLine = 148;
                 Functions.Delay (  (int) ( 20 ) ) ; 
@@ -884,8 +884,9 @@ namespace UserModule_ZALBERIO
         }
         
         /// <summary>
-        /// A negative status means the link is down, and one reconnect to port 23 is attempted
-        /// here. Any further reconnect attempt comes only from a later status event.
+        /// Status 4 or 5 (broken remotely or locally) or 9 (network link lost) means the link is
+        /// down, and one reconnect to port 23 is attempted here. Status 2 means connected. Any
+        /// further reconnect attempt comes only from a later status event.
         /// </summary>
         object CLIENT_OnSocketStatus_6 ( Object __Info__ )
         {
@@ -898,8 +899,9 @@ namespace UserModule_ZALBERIO
             
             __context__.SourceCodeLine = 527;
             VTEMP = (short) ( __socketInfo.SocketStatus ) ; 
+            G_SOCKETSTATUS = (short) ( VTEMP ) ; 
             __context__.SourceCodeLine = 529;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  VTEMP < 0 ) ))  ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.TestForTrue(Functions.BoolToInt( VTEMP == 4 )) || Functions.TestForTrue(Functions.BoolToInt( VTEMP == 5 )) || Functions.TestForTrue(Functions.BoolToInt( VTEMP == 9 )))) ))  ) 
                 { 
                 __context__.SourceCodeLine = 530;
                 Print ( "(SOCKETSTATUS): Lost connection to the bridge, IP: {0}\u000D\u000A" , IP_ADDRESS ) ; 
@@ -922,7 +924,7 @@ namespace UserModule_ZALBERIO
                 
                 } 
             
-            else 
+            else if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  VTEMP == 2 ) ))  ) 
                 { 
                 __context__.SourceCodeLine = 541;
                 Print ( "(SOCKETSTATUS): Successfully connected to the bridge, IP: {0}\u000D\u000A" , IP_ADDRESS ) ; 

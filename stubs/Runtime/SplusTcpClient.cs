@@ -22,7 +22,7 @@ namespace Crestron.Logos.SplusObjects
     public class SplusTcpClient
     {
         const short Connected = 2;
-        const short Lost = -1;
+        const short BrokenRemotely = 4;
 
         public readonly CrestronString SocketRxBuf;
         public readonly List<SocketHandlerWrapper> OnSocketConnect = new();
@@ -87,8 +87,8 @@ namespace Crestron.Logos.SplusObjects
             catch ( IOException ) { }
             client.Dispose();
             Interlocked.CompareExchange( ref link, null, client );
-            Raise( OnSocketDisconnect, Lost );
-            Raise( OnSocketStatus, Lost );
+            Raise( OnSocketDisconnect, BrokenRemotely );
+            Raise( OnSocketStatus, BrokenRemotely );
         }
 
         void Raise( List<SocketHandlerWrapper> handlers, short status ) =>
