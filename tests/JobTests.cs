@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Threading;
 using Xunit;
 
 /// <summary>One test for each job in the jobs list, through the start's joining of the modules.</summary>
@@ -34,10 +36,27 @@ public class JobTests
         using var rig = new Rig( 13 );
         rig.Bridge.Points[ 0 ].Battery = "32";
         rig.Bridge.Points[ 1 ].Status = "14";
+        rig.Clear();
+        var replies = new[]
+        {
+            "POINTDEVICE-001,$01", "POINTSTATUS-001,$00", "POINTBATTERYGET-001,$32",
+            "POINTDEVICE-002,$13", "POINTSTATUS-002,$14", "POINTBATTERYGET-002,$3C",
+        }.Select( reply => "bridge BRIDGE_RESPONSE = " + reply ).ToArray();
+        // Meanwhile system info and relayed requests go out on another thread, as on a processor.
+        var other = new Thread( () =>
+        {
+            rig.Do( "press bridge SYSTEM_INFO" );
+            rig.Do( "set bridge DEVICE_RESPONSE POINTBATTERYGET-002" );
+            rig.Do( "set bridge DEVICE_RESPONSE POINTSTATUS-001" );
+        } );
+        other.Start();
 
         rig.Do( "press bridge UPDATE_ALL_DEVICES" );
+        other.Join();
 
         rig.Expect( "bridge NUMBER_OF_DEVICES = 002", "sensor DEVICE_BATTERY = 50 Percent", "shade SHADE_LEVEL_OUTPUT = 20" );
+        rig.Expect( replies );
+        Assert.All( rig.Lines().Where( line => line.StartsWith( "bridge BRIDGE_RESPONSE" ) ), line => Assert.Contains( line, replies ) );
     }
 
     [Fact]

@@ -98,7 +98,8 @@ namespace UserModule_ZALBERIO
         /// <summary>
         /// Sends one request to the bridge as a CRLF-terminated text line and records ACTION and
         /// DEVICE in G_ACTION and G_DEVICE. The receive handler reads these two to label replies,
-        /// so a reply is always attributed to the most recently sent request.
+        /// so a reply is always attributed to the most recently sent request. The critical section
+        /// holds other threads' requests back until this one's closing pause is over.
         /// </summary>
         void PELLACONTROL ( SplusExecutionContext __context__, CrestronString ACTION , CrestronString DEVICE , CrestronString DEVICEACTION )
             { 
@@ -109,7 +110,9 @@ namespace UserModule_ZALBERIO
             CrestronString VDATA;
             VDATA  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
             
-            
+            g_criticalSection.Enter();
+            try
+            {
             // G_ACTION and G_DEVICE are set before sending, so a fast reply never sees the
             // previous request's labels.
             __context__.SourceCodeLine = 139;
@@ -248,7 +251,8 @@ namespace UserModule_ZALBERIO
             // The pause after every request spaces out consecutive sends to the bridge.
             __context__.SourceCodeLine = 181;
             Functions.Delay (  (int) ( 50 ) ) ; 
-            
+            }
+            finally { g_criticalSection.Leave(); }
             
             }
             

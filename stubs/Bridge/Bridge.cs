@@ -20,6 +20,8 @@ public class Bridge : IDisposable
 
     public const string Version = "2.4.1";
     public const string Mac = "02:00:00:0B:17:23";
+    /// <summary>Milliseconds before each answer: a bridge answers a moment after the line, not at once.</summary>
+    const int AnswerDelay = 20;
     static readonly Regex Request = new( @"^(\?POINTDEVICE|\?POINTSTATUS|\?POINTBATTERYGET|!POINTSET)-(\d{3})(?:,\$([0-9A-F]{2}))?$" );
     static readonly Regex Change = new( @"^(\d{3}),\$([0-9A-F]{2})$" );
 
@@ -73,7 +75,10 @@ public class Bridge : IDisposable
                 {
                     for ( var line = reader.ReadLine(); line != null; line = reader.ReadLine() )
                         if ( Answer( line ) is string answer )
+                        {
+                            Thread.Sleep( AnswerDelay );
                             Send( client, answer );
+                        }
                 }
                 catch ( Exception e ) when ( e is IOException or ObjectDisposedException ) { }
             }

@@ -24,7 +24,11 @@ namespace Crestron.SimplSharp
         public bool WaitForMutex() => mutex.WaitOne();
     }
 
-    public class CCriticalSection { }
+    public class CCriticalSection
+    {
+        public void Enter() => Monitor.Enter( this );
+        public void Leave() => Monitor.Exit( this );
+    }
 }
 
 namespace Crestron.SimplSharp.CrestronSockets { internal class Named { } }
