@@ -372,10 +372,16 @@ namespace UserModule_ZALBERIO
         /// <summary>
         /// Appends a command at the end index and starts draining if no drain is running.
         /// G_QUEUESENDING is set before the call, so a second event that arrives during a drain
-        /// only appends. The drain then sends that command. Slots go up to index 128.
+        /// only appends. The drain then sends that command. Slots go up to index 128; when they
+        /// are full, the command waits until the drain has emptied the queue.
         /// </summary>
         void ADDTOQUEUE ( SplusExecutionContext __context__, CrestronString COMMAND )
             { 
+            while ( Functions.TestForTrue  ( ( Functions.BoolToInt (  G_QUEUEENDPOSITION > 128 ) ))  ) 
+                { 
+                Functions.Delay (  (int) ( 20 ) ) ; 
+                } 
+            
             __context__.SourceCodeLine = 259;
             G_QUEUE [ G_QUEUEENDPOSITION]  .UpdateValue ( COMMAND  ) ; 
             __context__.SourceCodeLine = 260;
