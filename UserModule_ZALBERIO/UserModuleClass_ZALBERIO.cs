@@ -101,7 +101,7 @@ namespace UserModule_ZALBERIO
         /// so a reply is always attributed to the most recently sent request. The critical section
         /// holds other threads' requests back until this one's closing pause is over.
         /// </summary>
-        void PELLACONTROL ( SplusExecutionContext __context__, CrestronString ACTION , CrestronString DEVICE , CrestronString DEVICEACTION )
+        void ELVOVIOCONTROL ( SplusExecutionContext __context__, CrestronString ACTION , CrestronString DEVICE , CrestronString DEVICEACTION )
             { 
             short VSOCKETSTATUS = 0;
             
@@ -219,7 +219,7 @@ namespace UserModule_ZALBERIO
                                             __context__.SourceCodeLine = 172;
                                             Functions.Delay (  (int) ( 50 ) ) ; 
                                             __context__.SourceCodeLine = 173;
-                                            PELLACONTROL (  __context__ , "POINTSTATUS", DEVICE, "000") ; 
+                                            ELVOVIOCONTROL (  __context__ , "POINTSTATUS", DEVICE, "000") ; 
                                             } 
                                         
                                         else 
@@ -338,7 +338,7 @@ namespace UserModule_ZALBERIO
                     __context__.SourceCodeLine = 230;
                     VDEVICE  .UpdateValue ( Functions.Left ( VCOMMAND ,  (int) ( 3 ) )  ) ; 
                     __context__.SourceCodeLine = 232;
-                    PELLACONTROL (  __context__ , VACTION, VDEVICE, VCURRENTACTION) ; 
+                    ELVOVIOCONTROL (  __context__ , VACTION, VDEVICE, VCURRENTACTION) ; 
                     } 
                 
                 else 
@@ -353,7 +353,7 @@ namespace UserModule_ZALBERIO
                     __context__.SourceCodeLine = 242;
                     VACTION  .UpdateValue ( Functions.Left ( VID ,  (int) ( (Functions.Length( VID ) - 1) ) )  ) ; 
                     __context__.SourceCodeLine = 244;
-                    PELLACONTROL (  __context__ , VACTION, VDEVICE, VCURRENTACTION) ; 
+                    ELVOVIOCONTROL (  __context__ , VACTION, VDEVICE, VCURRENTACTION) ; 
                     } 
                 
                 __context__.SourceCodeLine = 247;
@@ -625,7 +625,7 @@ namespace UserModule_ZALBERIO
             
             
             __context__.SourceCodeLine = 385;
-            PELLACONTROL (  __context__ , "POINTCOUNT", "0", "0") ; 
+            ELVOVIOCONTROL (  __context__ , "POINTCOUNT", "0", "0") ; 
             __context__.SourceCodeLine = 387;
             MAX = (ushort) ( Functions.Atoi( G_DEVICES ) ) ; 
             __context__.SourceCodeLine = 389;
@@ -641,11 +641,11 @@ namespace UserModule_ZALBERIO
                 __context__.SourceCodeLine = 395;
                 VIDTHREEDIGITS  .UpdateValue ( TOTHREEDIGIT (  __context__ , VIDSTRING)  ) ; 
                 __context__.SourceCodeLine = 397;
-                PELLACONTROL (  __context__ , "POINTDEVICE", VIDTHREEDIGITS, "0") ; 
+                ELVOVIOCONTROL (  __context__ , "POINTDEVICE", VIDTHREEDIGITS, "0") ; 
                 __context__.SourceCodeLine = 398;
-                PELLACONTROL (  __context__ , "POINTSTATUS", VIDTHREEDIGITS, "0") ; 
+                ELVOVIOCONTROL (  __context__ , "POINTSTATUS", VIDTHREEDIGITS, "0") ; 
                 __context__.SourceCodeLine = 399;
-                PELLACONTROL (  __context__ , "POINTBATTERYGET", VIDTHREEDIGITS, "0") ; 
+                ELVOVIOCONTROL (  __context__ , "POINTBATTERYGET", VIDTHREEDIGITS, "0") ; 
                 __context__.SourceCodeLine = 389;
                 } 
             
@@ -682,11 +682,11 @@ namespace UserModule_ZALBERIO
                 SplusExecutionContext __context__ = SplusThreadStartCode(__PushEventInfo__);
                 
                 __context__.SourceCodeLine = 444;
-                PELLACONTROL (  __context__ , "BRIDGEINFO", "0", "0") ; 
+                ELVOVIOCONTROL (  __context__ , "BRIDGEINFO", "0", "0") ; 
                 __context__.SourceCodeLine = 445;
                 Functions.Delay (  (int) ( 20 ) ) ; 
                 __context__.SourceCodeLine = 446;
-                PELLACONTROL (  __context__ , "POINTCOUNT", "0", "0") ; 
+                ELVOVIOCONTROL (  __context__ , "POINTCOUNT", "0", "0") ; 
                 
                 
             }
