@@ -1,20 +1,7 @@
 using System;
 using Crestron.Logos.SplusObjects;
 using Crestron.Logos.SplusLibrary;
-using System.Collections.Generic;
 using Crestron.SimplSharp;
-using Crestron.SimplSharp.CrestronSockets;
-using Crestron.SimplSharp.CrestronIO;
-using Crestron.SimplSharp.Cryptography.X509Certificates;
-using Crestron.SimplSharp.Net; 
-using Crestron.SimplSharp.Net.Http; 
-using Crestron.SimplSharp.Net.Https; 
-using Crestron.SimplSharp.CrestronXml;
-using Crestron.SimplSharp.CrestronXmlLinq; 
-using PD = Crestron.Logos.SplusObjects.DigitalOutput;
-using PA = Crestron.Logos.SplusObjects.AnalogOutput;
-using PS = Crestron.Logos.SplusObjects.StringOutput;
-using OS = Crestron.Logos.SplusObjects.OutputSig;
 
 namespace UserModule_OBVIBEX
 {

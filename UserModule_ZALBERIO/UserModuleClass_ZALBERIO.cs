@@ -2,8 +2,6 @@ namespace UserModule_ZALBERIO
 {
     #region Namespaces
     using System;
-    using System.Collections.Generic;
-    using System.Linq;
     using Crestron.Logos.SplusLibrary;
     using Crestron.Logos.SplusObjects;
     using Crestron.SimplSharp;

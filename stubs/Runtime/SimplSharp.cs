@@ -1,6 +1,5 @@
 // Stand-in for the control processor's runtime library: the Crestron.SimplSharp types that the
-// modules declare, in their plainest working form, and one type for each further namespace that
-// a module's usings name, so that the using compiles.
+// modules declare, in their plainest working form.
 using System.Threading;
 
 namespace Crestron.SimplSharp
@@ -30,11 +29,3 @@ namespace Crestron.SimplSharp
         public void Leave() => Monitor.Exit( this );
     }
 }
-
-namespace Crestron.SimplSharp.CrestronSockets { internal class Named { } }
-namespace Crestron.SimplSharp.CrestronIO { internal class Named { } }
-namespace Crestron.SimplSharp.Cryptography.X509Certificates { internal class Named { } }
-namespace Crestron.SimplSharp.Net.Http { internal class Named { } }
-namespace Crestron.SimplSharp.Net.Https { internal class Named { } }
-namespace Crestron.SimplSharp.CrestronXml { internal class Named { } }
-namespace Crestron.SimplSharp.CrestronXmlLinq { internal class Named { } }
