@@ -262,7 +262,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                 __context__.SourceCodeLine = 282;
                 REQUESTDEVICESTATUS (  __context__ ) ; 
                 __context__.SourceCodeLine = 283;
-                Functions.Delay (  (int) ( 100 ) ) ; 
+                Functions.Delay (  100 ) ; 
                 __context__.SourceCodeLine = 285;
                 // A level of 50 or above sends the same code as UP, and 49 or below sends the same
                 // code as DOWN. For example, a stored level of 50 sends "$00".
@@ -346,7 +346,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                 __context__.SourceCodeLine = 308;
                 // The level is sent as hex. For example, 50 becomes "32". HEXLEVEL holds 2
                 // characters, so levels up to 255 (0xFF) fit.
-                HEXLEVEL  .UpdateValue ( Functions.ItoHex (  (int) ( SHADE_LEVEL_INPUT  .UshortValue )  )  ) ; 
+                HEXLEVEL  .UpdateValue ( Functions.ItoHex (  SHADE_LEVEL_INPUT  .UshortValue  )  ) ; 
                 __context__.SourceCodeLine = 310;
                 // One-digit hex values get a leading zero so the command always has two digits.
                 // For example, 5 gives "5", then "05", then "$05".
@@ -445,9 +445,9 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                         __context__.SourceCodeLine = 357;
                         // This value is stored before the output is driven, so a TOGGLE press
                         // arriving afterwards sees the new level.
-                        G_SHADELEVEL = (ushort) ( RESPONSEINTEGER ) ; 
+                        G_SHADELEVEL = RESPONSEINTEGER ; 
                         __context__.SourceCodeLine = 359;
-                        SHADE_LEVEL_OUTPUT  .Value = (ushort) ( RESPONSEINTEGER ) ; 
+                        SHADE_LEVEL_OUTPUT  .Value = RESPONSEINTEGER ; 
                         }
                     
                     __context__.SourceCodeLine = 362;
@@ -464,7 +464,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                         __context__.SourceCodeLine = 369;
                         // Right(…, 2) skips the leading "$". For example, "$50" gives 0x50 = 80
                         // and "$64" gives 0x64 = 100.
-                        RESPONSEHEXINTEGER = (ushort) ( Functions.HextoI( Functions.Right( RESPONSEHEX , (int) ( 2 ) ) ) ) ; 
+                        RESPONSEHEXINTEGER = (ushort) ( Functions.HextoI( Functions.Right( RESPONSEHEX , 2 ) ) ) ; 
                         __context__.SourceCodeLine = 371;
                         // The two exact matches get fixed wording. Any other value is shown as a
                         // decimal percentage, so "$50" displays as "80 Percent".
@@ -484,7 +484,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                             else 
                                 {
                                 __context__.SourceCodeLine = 379;
-                                MakeString ( DEVICE_BATTERY , "{0:d} Percent", (short)RESPONSEHEXINTEGER) ; 
+                                MakeString ( DEVICE_BATTERY , "{0:d} Percent", RESPONSEHEXINTEGER) ; 
                                 }
                             
                             }
@@ -494,7 +494,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                         // their previous values. Only DEVICE_BATTERY changes in that case.
                         if ( Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER < 101) ) )  { 
                             __context__.SourceCodeLine = 384;
-                            BATTERY_LEVEL  .Value = (ushort) ( RESPONSEHEXINTEGER ) ; 
+                            BATTERY_LEVEL  .Value = RESPONSEHEXINTEGER ; 
                             __context__.SourceCodeLine = 386;
                             // The image index groups the percentage into steps of 20. 0 gives 0,
                             // 1–20 gives 1, 21–40 gives 2, 41–60 gives 3, 61–80 gives 4, and
@@ -502,7 +502,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                             // else cannot be reached once the value is known to be 0–100.
                             if ( Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER == 0) ) )  { 
                                 __context__.SourceCodeLine = 387;
-                                BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 0 ) ; 
+                                BATTERY_IMAGE_LEVEL  .Value = 0 ; 
                                 }
                             
                             else 
@@ -510,7 +510,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                                 __context__.SourceCodeLine = 388;
                                 if ( Functions.TestForTrue ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER > 0) ) && Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER < 21) ) )) )  { 
                                     __context__.SourceCodeLine = 389;
-                                    BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 1 ) ; 
+                                    BATTERY_IMAGE_LEVEL  .Value = 1 ; 
                                     }
                                 
                                 else 
@@ -518,7 +518,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                                     __context__.SourceCodeLine = 390;
                                     if ( Functions.TestForTrue ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER > 20) ) && Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER < 41) ) )) )  { 
                                         __context__.SourceCodeLine = 391;
-                                        BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 2 ) ; 
+                                        BATTERY_IMAGE_LEVEL  .Value = 2 ; 
                                         }
                                     
                                     else 
@@ -526,7 +526,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                                         __context__.SourceCodeLine = 392;
                                         if ( Functions.TestForTrue ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER > 40) ) && Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER < 61) ) )) )  { 
                                             __context__.SourceCodeLine = 393;
-                                            BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 3 ) ; 
+                                            BATTERY_IMAGE_LEVEL  .Value = 3 ; 
                                             }
                                         
                                         else 
@@ -534,7 +534,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                                             __context__.SourceCodeLine = 394;
                                             if ( Functions.TestForTrue ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER > 60) ) && Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER < 81) ) )) )  { 
                                                 __context__.SourceCodeLine = 395;
-                                                BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 4 ) ; 
+                                                BATTERY_IMAGE_LEVEL  .Value = 4 ; 
                                                 }
                                             
                                             else 
@@ -542,13 +542,13 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                                                 __context__.SourceCodeLine = 396;
                                                 if ( Functions.TestForTrue ( Functions.BoolToInt (RESPONSEHEXINTEGER > 80) ) )  { 
                                                     __context__.SourceCodeLine = 397;
-                                                    BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 5 ) ; 
+                                                    BATTERY_IMAGE_LEVEL  .Value = 5 ; 
                                                     }
                                                 
                                                 else 
                                                     {
                                                     __context__.SourceCodeLine = 399;
-                                                    BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 0 ) ; 
+                                                    BATTERY_IMAGE_LEVEL  .Value = 0 ; 
                                                     }
                                                 
                                                 }
@@ -644,7 +644,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
                 
                 __context__.SourceCodeLine = 435;
-                SET_LEVEL  .UpdateValue ( Functions.ItoA (  (int) ( SHADE_LEVEL_INPUT  .UshortValue )  )  ) ; 
+                SET_LEVEL  .UpdateValue ( Functions.ItoA (  SHADE_LEVEL_INPUT  .UshortValue  )  ) ; 
                 
             }
             catch(Exception e) { ObjectCatchHandler(e); }

@@ -294,9 +294,9 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                     __context__.SourceCodeLine = 270;
                     DEVICE_STATUS  .UpdateValue ( "Sensor Closed/Locked, Cover On"  ) ; 
                     __context__.SourceCodeLine = 272;
-                    DEVICE_CLOSED_OPENED . Value = (ushort) ( 0 ) ; 
+                    DEVICE_CLOSED_OPENED . Value = 0 ; 
                     __context__.SourceCodeLine = 273;
-                    COVER_ON_OFF . Value = (ushort) ( 0 ) ; 
+                    COVER_ON_OFF . Value = 0 ; 
                     } 
                 
                 else 
@@ -307,9 +307,9 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                         __context__.SourceCodeLine = 276;
                         DEVICE_STATUS  .UpdateValue ( "Sensor Opened, Cover On"  ) ; 
                         __context__.SourceCodeLine = 278;
-                        DEVICE_CLOSED_OPENED . Value = (ushort) ( 1 ) ; 
+                        DEVICE_CLOSED_OPENED . Value = 1 ; 
                         __context__.SourceCodeLine = 279;
-                        COVER_ON_OFF . Value = (ushort) ( 0 ) ; 
+                        COVER_ON_OFF . Value = 0 ; 
                         } 
                     
                     else 
@@ -320,9 +320,9 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                             __context__.SourceCodeLine = 283;
                             DEVICE_STATUS  .UpdateValue ( "Sensor Unlocked, Cover On"  ) ; 
                             __context__.SourceCodeLine = 285;
-                            DEVICE_CLOSED_OPENED . Value = (ushort) ( 1 ) ; 
+                            DEVICE_CLOSED_OPENED . Value = 1 ; 
                             __context__.SourceCodeLine = 286;
-                            COVER_ON_OFF . Value = (ushort) ( 0 ) ; 
+                            COVER_ON_OFF . Value = 0 ; 
                             } 
                         
                         else 
@@ -333,9 +333,9 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                                 __context__.SourceCodeLine = 290;
                                 DEVICE_STATUS  .UpdateValue ( "Sensor Closed/Locked, Cover Off"  ) ; 
                                 __context__.SourceCodeLine = 292;
-                                DEVICE_CLOSED_OPENED . Value = (ushort) ( 0 ) ; 
+                                DEVICE_CLOSED_OPENED . Value = 0 ; 
                                 __context__.SourceCodeLine = 293;
-                                COVER_ON_OFF . Value = (ushort) ( 1 ) ; 
+                                COVER_ON_OFF . Value = 1 ; 
                                 } 
                             
                             else 
@@ -346,9 +346,9 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                                     __context__.SourceCodeLine = 297;
                                     DEVICE_STATUS  .UpdateValue ( "Sensor Opened, Cover Off"  ) ; 
                                     __context__.SourceCodeLine = 299;
-                                    DEVICE_CLOSED_OPENED . Value = (ushort) ( 1 ) ; 
+                                    DEVICE_CLOSED_OPENED . Value = 1 ; 
                                     __context__.SourceCodeLine = 300;
-                                    COVER_ON_OFF . Value = (ushort) ( 1 ) ; 
+                                    COVER_ON_OFF . Value = 1 ; 
                                     } 
                                 
                                 else 
@@ -359,9 +359,9 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                                         __context__.SourceCodeLine = 304;
                                         DEVICE_STATUS  .UpdateValue ( "Sensor Unlocked, Cover Off"  ) ; 
                                         __context__.SourceCodeLine = 306;
-                                        DEVICE_CLOSED_OPENED . Value = (ushort) ( 1 ) ; 
+                                        DEVICE_CLOSED_OPENED . Value = 1 ; 
                                         __context__.SourceCodeLine = 307;
-                                        COVER_ON_OFF . Value = (ushort) ( 1 ) ; 
+                                        COVER_ON_OFF . Value = 1 ; 
                                         } 
                                     
                                     else 
@@ -412,7 +412,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                 // hex. For "$3C", Right gives "3C", which becomes 60. For "$64", it gives "64",
                 // which becomes 100. The number is converted before the text branches so the
                 // percent text and the analog outputs use the same value.
-                DECIMALVALUE = (ushort) ( Functions.HextoI( Functions.Right( HEXVALUE, (int)( 2 ) ) ) ) ; 
+                DECIMALVALUE = (ushort) ( Functions.HextoI( Functions.Right( HEXVALUE, 2 ) ) ) ; 
                 __context__.SourceCodeLine = 328;
                 // The two named cases match the whole field. "$00" (0) shows "Low Battery" and
                 // "$64" (100) shows "Battery Good". Every other value is shown as a number, for
@@ -435,9 +435,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                     else 
                         { 
                         __context__.SourceCodeLine = 335;
-                        // DECIMALVALUE is cast to short only for formatting. Two hex digits give
-                        // at most 255, so the cast never changes the value.
-                        MakeString ( DEVICE_BATTERY , "{0:d} Percent", (short)DECIMALVALUE) ; 
+                        MakeString ( DEVICE_BATTERY , "{0:d} Percent", DECIMALVALUE) ; 
                         }
                     
                     }
@@ -449,7 +447,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt( DECIMALVALUE < 101 ) )  ) ) 
                     { 
                     __context__.SourceCodeLine = 340;
-                    BATTERY_LEVEL  .Value = (ushort) ( DECIMALVALUE ) ; 
+                    BATTERY_LEVEL  .Value = DECIMALVALUE ; 
                     __context__.SourceCodeLine = 342;
                     // Maps the percent to an image index from 0 to 5 in bands of 20. 0 gives 0, 1
                     // to 20 gives 1, 21 to 40 gives 2, 41 to 60 gives 3, 61 to 80 gives 4, and 81
@@ -457,7 +455,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt (DECIMALVALUE == 0))  ) ) 
                         { 
                         __context__.SourceCodeLine = 343;
-                        BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 0 ) ; 
+                        BATTERY_IMAGE_LEVEL  .Value = 0 ; 
                         } 
                     
                     else 
@@ -466,7 +464,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( DECIMALVALUE > 0 ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( DECIMALVALUE < 21 ) ) )  ) ) 
                             { 
                             __context__.SourceCodeLine = 345;
-                            BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 1 ) ; 
+                            BATTERY_IMAGE_LEVEL  .Value = 1 ; 
                             } 
                         
                         else 
@@ -475,7 +473,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( DECIMALVALUE > 20 ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( DECIMALVALUE < 41 ) ) )  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 347;
-                                BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 2 ) ; 
+                                BATTERY_IMAGE_LEVEL  .Value = 2 ; 
                                 } 
                             
                             else 
@@ -484,7 +482,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( DECIMALVALUE > 40 ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( DECIMALVALUE < 61 ) ) )  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 349;
-                                    BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 3 ) ; 
+                                    BATTERY_IMAGE_LEVEL  .Value = 3 ; 
                                     } 
                                 
                                 else 
@@ -493,7 +491,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( DECIMALVALUE > 60 ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( DECIMALVALUE < 81 ) ) )  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 351;
-                                        BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 4 ) ; 
+                                        BATTERY_IMAGE_LEVEL  .Value = 4 ; 
                                         } 
                                     
                                     else 
@@ -502,13 +500,13 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt( DECIMALVALUE > 80 ) )  ) ) 
                                             { 
                                             __context__.SourceCodeLine = 353;
-                                            BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 5 ) ; 
+                                            BATTERY_IMAGE_LEVEL  .Value = 5 ; 
                                             } 
                                         
                                         else 
                                             { 
                                             __context__.SourceCodeLine = 355;
-                                            BATTERY_IMAGE_LEVEL  .Value = (ushort) ( 0 ) ; 
+                                            BATTERY_IMAGE_LEVEL  .Value = 0 ; 
                                             } 
                                         
                                         }

@@ -64,7 +64,7 @@ namespace UserModule_ZALBERIO
                 __context__.SourceCodeLine = 559;
                 WaitForInitializationComplete ( ) ; 
                 __context__.SourceCodeLine = 566;
-                G_CONNECTIONSTATUS = (short) ( Functions.SocketConnectClient( CLIENT , IP_ADDRESS , (ushort)( 23 ) , (ushort)( 1 ) ) ) ; 
+                G_CONNECTIONSTATUS = (short) ( Functions.SocketConnectClient( CLIENT , IP_ADDRESS , 23 , 1 ) ) ; 
                 __context__.SourceCodeLine = 568;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( G_CONNECTIONSTATUS < 0 ) ))  ) 
                     { 
@@ -79,9 +79,9 @@ namespace UserModule_ZALBERIO
                     } 
                 
                 __context__.SourceCodeLine = 574;
-                G_QUEUESTARTPOSITION = (ushort) ( 1 ) ; 
+                G_QUEUESTARTPOSITION = 1 ; 
                 __context__.SourceCodeLine = 575;
-                G_QUEUEENDPOSITION = (ushort) ( 1 ) ; 
+                G_QUEUEENDPOSITION = 1 ; 
                 
                 
             }
@@ -120,14 +120,14 @@ namespace UserModule_ZALBERIO
             __context__.SourceCodeLine = 142;
             VDATA  .UpdateValue ( ""  ) ; 
             __context__.SourceCodeLine = 144;
-            I = (ushort) ( 0 ) ; 
+            I = 0 ; 
             // Waits while G_SOCKETSTATUS is not 2 (connected), checking every 20 ms up to 10
             // times (about 200 ms at most). It then sends anyway.
             __context__.SourceCodeLine = 147;
             while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.TestForTrue(Functions.BoolToInt( G_SOCKETSTATUS != 2 )) && Functions.TestForTrue(Functions.BoolToInt( I < 10 )))) ))  ) 
                 { 
                 __context__.SourceCodeLine = 148;
-                Functions.Delay (  (int) ( 20 ) ) ; 
+                Functions.Delay (  20 ) ; 
                 __context__.SourceCodeLine = 149;
                 I = (ushort) ( (I + 1) ) ; 
                 __context__.SourceCodeLine = 147;
@@ -215,7 +215,7 @@ namespace UserModule_ZALBERIO
                                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  VSOCKETSTATUS == 0 ) ))  ) 
                                             { 
                                             __context__.SourceCodeLine = 172;
-                                            Functions.Delay (  (int) ( 50 ) ) ; 
+                                            Functions.Delay (  50 ) ; 
                                             __context__.SourceCodeLine = 173;
                                             ELVOVIOCONTROL (  __context__ , "POINTSTATUS", DEVICE, "000") ; 
                                             } 
@@ -248,7 +248,7 @@ namespace UserModule_ZALBERIO
             
             // The pause after every request spaces out consecutive sends to the bridge.
             __context__.SourceCodeLine = 181;
-            Functions.Delay (  (int) ( 50 ) ) ; 
+            Functions.Delay (  50 ) ; 
             }
             finally { g_criticalSection.Leave(); }
             
@@ -272,11 +272,11 @@ namespace UserModule_ZALBERIO
         void RESETQUEUE ( SplusExecutionContext __context__ )
             { 
             __context__.SourceCodeLine = 192;
-            G_QUEUESTARTPOSITION = (ushort) ( 1 ) ; 
+            G_QUEUESTARTPOSITION = 1 ; 
             __context__.SourceCodeLine = 193;
-            G_QUEUEENDPOSITION = (ushort) ( 1 ) ; 
+            G_QUEUEENDPOSITION = 1 ; 
             __context__.SourceCodeLine = 194;
-            G_QUEUESENDING = (short) ( 0 ) ; 
+            G_QUEUESENDING = 0 ; 
             
             
             }
@@ -306,7 +306,7 @@ namespace UserModule_ZALBERIO
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  G_QUEUESENDING == 0 ) ))  ) 
                 { 
                 __context__.SourceCodeLine = 210;
-                G_QUEUESENDING = (short) ( 1 ) ; 
+                G_QUEUESENDING = 1 ; 
                 } 
             
             __context__.SourceCodeLine = 213;
@@ -326,15 +326,15 @@ namespace UserModule_ZALBERIO
                     // VCOMMAND. Dropping the last character gives the action "POINTSET". The left
                     // 3 characters of what remains give the device "005".
                     __context__.SourceCodeLine = 224;
-                    VCURRENTACTION  .UpdateValue ( Functions.Right ( VCOMMAND ,  (int) ( 3 ) )  ) ; 
+                    VCURRENTACTION  .UpdateValue ( Functions.Right ( VCOMMAND ,  3 )  ) ; 
                     // The order matters. Remove takes the text up to and including "-" out of
                     // VCOMMAND, so the Left call below works on the remainder.
                     __context__.SourceCodeLine = 226;
                     VID  .UpdateValue ( Functions.Remove ( "-" , VCOMMAND )  ) ; 
                     __context__.SourceCodeLine = 228;
-                    VACTION  .UpdateValue ( Functions.Left ( VID ,  (int) ( (Functions.Length( VID ) - 1) ) )  ) ; 
+                    VACTION  .UpdateValue ( Functions.Left ( VID ,  Functions.Length( VID ) - 1 )  ) ; 
                     __context__.SourceCodeLine = 230;
-                    VDEVICE  .UpdateValue ( Functions.Left ( VCOMMAND ,  (int) ( 3 ) )  ) ; 
+                    VDEVICE  .UpdateValue ( Functions.Left ( VCOMMAND ,  3 )  ) ; 
                     __context__.SourceCodeLine = 232;
                     ELVOVIOCONTROL (  __context__ , VACTION, VDEVICE, VCURRENTACTION) ; 
                     } 
@@ -345,11 +345,11 @@ namespace UserModule_ZALBERIO
                     VCURRENTACTION  .UpdateValue ( "000"  ) ; 
                     // The device is read from the end before Remove changes VCOMMAND.
                     __context__.SourceCodeLine = 238;
-                    VDEVICE  .UpdateValue ( Functions.Right ( VCOMMAND ,  (int) ( 3 ) )  ) ; 
+                    VDEVICE  .UpdateValue ( Functions.Right ( VCOMMAND ,  3 )  ) ; 
                     __context__.SourceCodeLine = 240;
                     VID  .UpdateValue ( Functions.Remove ( "-" , VCOMMAND )  ) ; 
                     __context__.SourceCodeLine = 242;
-                    VACTION  .UpdateValue ( Functions.Left ( VID ,  (int) ( (Functions.Length( VID ) - 1) ) )  ) ; 
+                    VACTION  .UpdateValue ( Functions.Left ( VID ,  Functions.Length( VID ) - 1 )  ) ; 
                     __context__.SourceCodeLine = 244;
                     ELVOVIOCONTROL (  __context__ , VACTION, VDEVICE, VCURRENTACTION) ; 
                     } 
@@ -357,7 +357,7 @@ namespace UserModule_ZALBERIO
                 __context__.SourceCodeLine = 247;
                 REMOVEFROMQUEUE (  __context__  ) ; 
                 __context__.SourceCodeLine = 248;
-                Functions.Delay (  (int) ( 50 ) ) ; 
+                Functions.Delay (  50 ) ; 
                 __context__.SourceCodeLine = 213;
                 } 
             
@@ -377,7 +377,7 @@ namespace UserModule_ZALBERIO
             { 
             while ( Functions.TestForTrue  ( ( Functions.BoolToInt (  G_QUEUEENDPOSITION > 128 ) ))  ) 
                 { 
-                Functions.Delay (  (int) ( 20 ) ) ; 
+                Functions.Delay (  20 ) ; 
                 } 
             
             __context__.SourceCodeLine = 259;
@@ -388,7 +388,7 @@ namespace UserModule_ZALBERIO
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  G_QUEUESENDING == 0 ) ))  ) 
                 { 
                 __context__.SourceCodeLine = 263;
-                G_QUEUESENDING = (short) ( 1 ) ; 
+                G_QUEUESENDING = 1 ; 
                 __context__.SourceCodeLine = 264;
                 QUEUESTARTSENDING (  __context__  ) ; 
                 } 
@@ -464,13 +464,13 @@ namespace UserModule_ZALBERIO
             __context__.SourceCodeLine = 300;
             VVERSIONTEMP  .UpdateValue ( Functions.Remove ( " " , VTEMP )  ) ; 
             __context__.SourceCodeLine = 301;
-            VVERSION  .UpdateValue ( Functions.Left ( VTEMP ,  (int) ( (Functions.Length( VTEMP ) - 1) ) )  ) ; 
+            VVERSION  .UpdateValue ( Functions.Left ( VTEMP ,  Functions.Length( VTEMP ) - 1 )  ) ; 
             __context__.SourceCodeLine = 304;
             // DATA now starts after the first comma. Removing through "MAC: " leaves only the
             // address and the line ending in DATA.
             VMACTEMP  .UpdateValue ( Functions.Remove ( "MAC: " , DATA )  ) ; 
             __context__.SourceCodeLine = 305;
-            VMAC  .UpdateValue ( Functions.Left ( DATA ,  (int) ( (Functions.Length( DATA ) - 2) ) )  ) ; 
+            VMAC  .UpdateValue ( Functions.Left ( DATA ,  Functions.Length( DATA ) - 2 )  ) ; 
             __context__.SourceCodeLine = 307;
             VERSION  .UpdateValue ( VVERSION  ) ; 
             __context__.SourceCodeLine = 308;
@@ -492,7 +492,7 @@ namespace UserModule_ZALBERIO
             
             
             __context__.SourceCodeLine = 315;
-            VDEVICES  .UpdateValue ( Functions.Left ( DATA ,  (int) ( (Functions.Length( DATA ) - 2) ) )  ) ; 
+            VDEVICES  .UpdateValue ( Functions.Left ( DATA ,  Functions.Length( DATA ) - 2 )  ) ; 
             __context__.SourceCodeLine = 317;
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  Functions.TestForTrue(Functions.BoolToInt( Functions.CompareStrings( VDEVICES , "0" ) > 0 ))  && Functions.TestForTrue(Functions.BoolToInt( Functions.CompareStrings( VDEVICES , "129" ) < 0 ))) ) )  ) 
                 { 
@@ -560,15 +560,15 @@ namespace UserModule_ZALBERIO
                 // ending.
                 VTEMP  .UpdateValue ( Functions.Remove ( "-" , DATA )  ) ; 
                 __context__.SourceCodeLine = 350;
-                VDEVICE  .UpdateValue ( Functions.Left ( DATA ,  (int) ( (Functions.Length( DATA ) - 5) ) )  ) ; 
+                VDEVICE  .UpdateValue ( Functions.Left ( DATA ,  Functions.Length( DATA ) - 5 )  ) ; 
                 __context__.SourceCodeLine = 351;
                 LAST_TRIGGERED_ID  .UpdateValue ( VDEVICE  ) ; 
                 __context__.SourceCodeLine = 353;
                 // The last five characters minus the final two line-ending characters leave three
                 // characters for the state field.
-                VSTATETEMP  .UpdateValue ( Functions.Right ( DATA ,  (int) ( 5 ) )  ) ; 
+                VSTATETEMP  .UpdateValue ( Functions.Right ( DATA ,  5 )  ) ; 
                 __context__.SourceCodeLine = 354;
-                VSTATE  .UpdateValue ( Functions.Left ( VSTATETEMP ,  (int) ( (Functions.Length( VSTATETEMP ) - 2) ) )  ) ; 
+                VSTATE  .UpdateValue ( Functions.Left ( VSTATETEMP ,  Functions.Length( VSTATETEMP ) - 2 )  ) ; 
                 } 
             
             else 
@@ -627,15 +627,15 @@ namespace UserModule_ZALBERIO
             __context__.SourceCodeLine = 387;
             MAX = (ushort) ( Functions.Atoi( G_DEVICES ) ) ; 
             __context__.SourceCodeLine = 389;
-            ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
-            ushort __FN_FOREND_VAL__1 = (ushort)MAX; 
-            int __FN_FORSTEP_VAL__1 = (int)1; 
+            ushort __FN_FORSTART_VAL__1 = 1 ;
+            ushort __FN_FOREND_VAL__1 = MAX; 
+            int __FN_FORSTEP_VAL__1 = 1; 
             // When MAX is 0 the end value is below the start value of 1, so the loop body does not
             // run.
             for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) : (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1); I  += (ushort)__FN_FORSTEP_VAL__1) 
                 { 
                 __context__.SourceCodeLine = 393;
-                VIDSTRING  .UpdateValue ( Functions.ItoA (  (int) ( I ) )  ) ; 
+                VIDSTRING  .UpdateValue ( Functions.ItoA (  I )  ) ; 
                 __context__.SourceCodeLine = 395;
                 VIDTHREEDIGITS  .UpdateValue ( TOTHREEDIGIT (  __context__ , VIDSTRING)  ) ; 
                 __context__.SourceCodeLine = 397;
@@ -682,7 +682,7 @@ namespace UserModule_ZALBERIO
                 __context__.SourceCodeLine = 444;
                 ELVOVIOCONTROL (  __context__ , "BRIDGEINFO", "0", "0") ; 
                 __context__.SourceCodeLine = 445;
-                Functions.Delay (  (int) ( 20 ) ) ; 
+                Functions.Delay (  20 ) ; 
                 __context__.SourceCodeLine = 446;
                 ELVOVIOCONTROL (  __context__ , "POINTCOUNT", "0", "0") ; 
                 
@@ -907,7 +907,7 @@ namespace UserModule_ZALBERIO
             
             __context__.SourceCodeLine = 527;
             VTEMP = (short) ( __socketInfo.SocketStatus ) ; 
-            G_SOCKETSTATUS = (short) ( VTEMP ) ; 
+            G_SOCKETSTATUS = VTEMP ; 
             __context__.SourceCodeLine = 529;
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.TestForTrue(Functions.BoolToInt( VTEMP == 4 )) || Functions.TestForTrue(Functions.BoolToInt( VTEMP == 5 )) || Functions.TestForTrue(Functions.BoolToInt( VTEMP == 9 )))) ))  ) 
                 { 
@@ -916,7 +916,7 @@ namespace UserModule_ZALBERIO
                 __context__.SourceCodeLine = 531;
                 Print ( "(SOCKETSTATUS): Attempting to reconnect\u000D\u000A" ) ; 
                 __context__.SourceCodeLine = 533;
-                G_CONNECTIONSTATUS = (short) ( Functions.SocketConnectClient( CLIENT , IP_ADDRESS , (ushort)( 23 ) , (ushort)( 1 ) ) ) ; 
+                G_CONNECTIONSTATUS = (short) ( Functions.SocketConnectClient( CLIENT , IP_ADDRESS , 23 , 1 ) ) ; 
                 __context__.SourceCodeLine = 535;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  G_CONNECTIONSTATUS < 0 ) ))  ) 
                     { 
