@@ -993,9 +993,9 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
     {
         public __CEvent__() : base() {}
         public void Close() { base.Close(); }
-        public int Reset() { return (base.Reset() == true) ? 1 : 0; }
-        public int Set() { return (base.Set() == true) ? 1 : 0; }
-        public int Wait( int timeOutInMs ) { return (base.Wait( timeOutInMs ) == true) ? 1 : 0; }
+        public int Reset() { return base.Reset() ? 1 : 0; }
+        public int Set() { return base.Set() ? 1 : 0; }
+        public int Wait( int timeOutInMs ) { return base.Wait( timeOutInMs ) ? 1 : 0; }
     
     }
     
