@@ -388,9 +388,6 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
             CrestronString BRIDGERESPONSE;
             BRIDGERESPONSE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
             
-            CrestronString RESPONSE;
-            RESPONSE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
-            
             CrestronString TARGETDEVICE;
             TARGETDEVICE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 3, this );
             
@@ -431,10 +428,9 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                     __context__.SourceCodeLine = 350;
                     if ( Functions.TestForTrue ( Functions.BoolToInt (RESPONSEPOSITION > 0) ) )  { 
                         __context__.SourceCodeLine = 351;
-                        // Remove returns the text up to and including the first "$" and strips it
-                        // from BRIDGERESPONSE, which then starts at the hex digits. RESPONSE is
-                        // not read afterwards.
-                        RESPONSE  .UpdateValue ( Functions.Remove ( "$" , BRIDGERESPONSE )  ) ; 
+                        // Remove strips the text up to and including the first "$" from
+                        // BRIDGERESPONSE, which then starts at the hex digits.
+                        Functions.Remove ( "$" , BRIDGERESPONSE ) ; 
                         __context__.SourceCodeLine = 353;
                         // RESPONSEHEX holds at most 3 characters, so only the start of the
                         // remaining text is kept for HextoI. For example, a remainder of "32"
@@ -458,7 +454,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                         // Here everything through the first comma is cut off. What remains, such
                         // as "$50", is compared as text below and also converted from its last two
                         // characters.
-                        RESPONSE  .UpdateValue ( Functions.Remove ( "," , BRIDGERESPONSE )  ) ; 
+                        Functions.Remove ( "," , BRIDGERESPONSE ) ; 
                         __context__.SourceCodeLine = 367;
                         RESPONSEHEX  .UpdateValue ( BRIDGERESPONSE  ) ; 
                         __context__.SourceCodeLine = 369;
@@ -572,7 +568,7 @@ namespace UserModule_ELVOVIO_INSYNCTIVE_SHADE_AND_BLIND
                         __context__.SourceCodeLine = 408;
                         // The same comma split as the battery reply. The full remaining text,
                         // limited to 3 characters, is compared against the known type codes.
-                        RESPONSE  .UpdateValue ( Functions.Remove ( "," , BRIDGERESPONSE )  ) ; 
+                        Functions.Remove ( "," , BRIDGERESPONSE ) ; 
                         __context__.SourceCodeLine = 410;
                         RESPONSEHEX  .UpdateValue ( BRIDGERESPONSE  ) ; 
                         __context__.SourceCodeLine = 412;

@@ -240,11 +240,9 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         CrestronString COMPLETERESPONSE;
-        CrestronString PARSEDRESPONSE;
         CrestronString NEWPARAMETER;
         CrestronString HEXVALUE;
         COMPLETERESPONSE  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 50, this );
-        PARSEDRESPONSE  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 50, this );
         NEWPARAMETER  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 3, this );
         HEXVALUE  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 3, this );
         
@@ -279,8 +277,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 265;
                 // Remove cuts everything up to and including the first comma out of
                 // COMPLETERESPONSE. What remains is the value field after the comma.
-                // PARSEDRESPONSE holds the cut-off head, and nothing here reads it again.
-                PARSEDRESPONSE  .UpdateValue ( Functions.Remove ( ",", COMPLETERESPONSE )  ) ; 
+                Functions.Remove ( ",", COMPLETERESPONSE ) ; 
                 __context__.SourceCodeLine = 267;
                 // HEXVALUE holds only three characters, so only the start of the remaining field
                 // is compared, for example "$00".
@@ -404,7 +401,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt( POINTPOSITION > 0 ) )  ) ) 
                 { 
                 __context__.SourceCodeLine = 322;
-                PARSEDRESPONSE  .UpdateValue ( Functions.Remove ( ",", COMPLETERESPONSE )  ) ; 
+                Functions.Remove ( ",", COMPLETERESPONSE ) ; 
                 __context__.SourceCodeLine = 324;
                 HEXVALUE  .UpdateValue ( COMPLETERESPONSE  ) ; 
                 __context__.SourceCodeLine = 326;
@@ -529,7 +526,7 @@ object BRIDGE_RESPONSE_OnChange_3 ( Object __EventInfo__ )
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt( POINTPOSITION > 0 ) )  ) ) 
                 { 
                 __context__.SourceCodeLine = 364;
-                PARSEDRESPONSE  .UpdateValue ( Functions.Remove ( ",", COMPLETERESPONSE )  ) ; 
+                Functions.Remove ( ",", COMPLETERESPONSE ) ; 
                 __context__.SourceCodeLine = 366;
                 HEXVALUE  .UpdateValue ( COMPLETERESPONSE  ) ; 
                 __context__.SourceCodeLine = 368;

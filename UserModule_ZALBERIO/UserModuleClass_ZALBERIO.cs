@@ -448,13 +448,9 @@ namespace UserModule_ZALBERIO
             CrestronString VVERSION;
             CrestronString VMAC;
             CrestronString VTEMP;
-            CrestronString VVERSIONTEMP;
-            CrestronString VMACTEMP;
             VVERSION  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
             VMAC  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 20, this );
             VTEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
-            VVERSIONTEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
-            VMACTEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
             
             
             __context__.SourceCodeLine = 299;
@@ -462,13 +458,13 @@ namespace UserModule_ZALBERIO
             // earlier step left behind.
             VTEMP  .UpdateValue ( Functions.Remove ( "," , DATA )  ) ; 
             __context__.SourceCodeLine = 300;
-            VVERSIONTEMP  .UpdateValue ( Functions.Remove ( " " , VTEMP )  ) ; 
+            Functions.Remove ( " " , VTEMP ) ; 
             __context__.SourceCodeLine = 301;
             VVERSION  .UpdateValue ( Functions.Left ( VTEMP ,  Functions.Length( VTEMP ) - 1 )  ) ; 
             __context__.SourceCodeLine = 304;
             // DATA now starts after the first comma. Removing through "MAC: " leaves only the
             // address and the line ending in DATA.
-            VMACTEMP  .UpdateValue ( Functions.Remove ( "MAC: " , DATA )  ) ; 
+            Functions.Remove ( "MAC: " , DATA ) ; 
             __context__.SourceCodeLine = 305;
             VMAC  .UpdateValue ( Functions.Left ( DATA ,  Functions.Length( DATA ) - 2 )  ) ; 
             __context__.SourceCodeLine = 307;
@@ -538,12 +534,10 @@ namespace UserModule_ZALBERIO
             ushort VPOSITION = 0;
             
             CrestronString VDEVICE;
-            CrestronString VTEMP;
             CrestronString VSTATE;
             CrestronString VSTATETEMP;
             CrestronString VTEMPRESPONSE;
             VDEVICE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 3, this );
-            VTEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 50, this );
             VSTATE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 3, this );
             VSTATETEMP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 10, this );
             VTEMPRESPONSE  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 32, this );
@@ -558,7 +552,7 @@ namespace UserModule_ZALBERIO
                 // Drops everything through "-" from DATA. DATA then holds the device id followed
                 // by five trailing characters, which are the separator, the state and the line
                 // ending.
-                VTEMP  .UpdateValue ( Functions.Remove ( "-" , DATA )  ) ; 
+                Functions.Remove ( "-" , DATA ) ; 
                 __context__.SourceCodeLine = 350;
                 VDEVICE  .UpdateValue ( Functions.Left ( DATA ,  Functions.Length( DATA ) - 5 )  ) ; 
                 __context__.SourceCodeLine = 351;
