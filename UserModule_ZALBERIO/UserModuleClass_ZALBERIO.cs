@@ -896,14 +896,14 @@ namespace UserModule_ZALBERIO
         try
         {
             SplusExecutionContext __context__ = SplusThreadStartCode(__socketInfo);
-            short VTEMP = 0;
+            short VSTATUS = 0;
             
             
             __context__.SourceCodeLine = 527;
-            VTEMP = (short) ( __socketInfo.SocketStatus ) ; 
-            G_SOCKETSTATUS = VTEMP ; 
+            VSTATUS = (short) ( __socketInfo.SocketStatus ) ; 
+            G_SOCKETSTATUS = VSTATUS ; 
             __context__.SourceCodeLine = 529;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.TestForTrue(Functions.BoolToInt( VTEMP == 4 )) || Functions.TestForTrue(Functions.BoolToInt( VTEMP == 5 )) || Functions.TestForTrue(Functions.BoolToInt( VTEMP == 9 )))) ))  ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (Functions.TestForTrue(Functions.BoolToInt( VSTATUS == 4 )) || Functions.TestForTrue(Functions.BoolToInt( VSTATUS == 5 )) || Functions.TestForTrue(Functions.BoolToInt( VSTATUS == 9 )))) ))  ) 
                 { 
                 __context__.SourceCodeLine = 530;
                 Print ( "(SOCKETSTATUS): Lost connection to the bridge, IP: {0}\u000D\u000A" , IP_ADDRESS ) ; 
@@ -926,7 +926,7 @@ namespace UserModule_ZALBERIO
                 
                 } 
             
-            else if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  VTEMP == 2 ) ))  ) 
+            else if ( Functions.TestForTrue  ( ( Functions.BoolToInt (  VSTATUS == 2 ) ))  ) 
                 { 
                 __context__.SourceCodeLine = 541;
                 Print ( "(SOCKETSTATUS): Successfully connected to the bridge, IP: {0}\u000D\u000A" , IP_ADDRESS ) ; 
