@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The rules that the jobs rest on: the codes the device modules read, and the error paths.</summary>
+/// <summary>The rules that the modules' features rest on: the codes the device modules read, and the error paths.</summary>
 public class RuleTests
 {
     [Fact]

@@ -2,8 +2,8 @@ using System.Linq;
 using System.Threading;
 using Xunit;
 
-/// <summary>One test for each job in the jobs list, through the start's joining of the modules.</summary>
-public class JobTests
+/// <summary>One test for each thing the modules do, through the start's joining of the modules.</summary>
+public class FeatureTests
 {
     [Fact]
     public void Link_ConnectsAtStartAndReconnectsOnceWhenTheBridgeDrops()
